@@ -1,0 +1,5 @@
+/// <summary>
+/// Input controller that MobileControls holds for the Inspector; nothing calls a member of it.
+/// </summary>
+public class InputController {
+}

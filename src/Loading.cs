@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// The Loading scene: loads the scene named in levelName.
+/// </summary>
+public class Loading : MonoBehaviour {
+	public static string levelName;
+
+	void Start () {
+		Application.LoadLevel(levelName);
+	}
+}
