@@ -25,7 +25,8 @@ public class Menu : MonoBehaviour {
 	void anim(){
 		// animation for title,plane,playbtn,settingsbtn,moregamesbtn & storebtn using iTween
 		iTween.MoveFrom (title, iTween.Hash ( "x", -5  ,"time", 0.5d, "delay",0.6, "islocal",true,"easetype", iTween.EaseType.easeOutCirc));
-		iTween.MoveFrom (Aeroplane, iTween.Hash ( "x", 15 ,"time", 0.8d, "delay",1, "islocal",true,"easetype", iTween.EaseType.easeOutCirc));
+		// The bob loop starts when the plane has slid in.
+		iTween.MoveFrom (Aeroplane, iTween.Hash ( "x", 15 ,"time", 0.8d, "delay",1, "islocal",true,"easetype", iTween.EaseType.easeOutCirc, "oncomplete","ydown", "oncompletetarget",gameObject));
 		iTween.MoveFrom (playbtn, iTween.Hash("x",-10,"time" ,0.4d, "delay", 1.6, "islocal", true, "easetype", iTween.EaseType.easeOutCirc));
 		iTween.MoveFrom (settingsbtn, iTween.Hash("x",-10,"time" ,0.4d, "delay",1.8, "islocal", true, "easetype", iTween.EaseType.easeOutCirc));
 		iTween.MoveFrom (moregamesbtn, iTween.Hash("x",-10,"time" ,0.4d, "delay",2, "islocal", true, "easetype", iTween.EaseType.easeOutCirc));
