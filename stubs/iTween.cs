@@ -61,7 +61,7 @@ public class iTween : MonoBehaviour {
 		if (!begun && !from) {
 			// A punch wobbles around the scale it starts at, by the given amount on each axis.
 			start = Value;
-			end = punch ? new Vector3(Number("x", 0), Number("y", 0), Number("z", 0)) : Given(start);
+			end = Given(punch ? new Vector3() : start);
 		}
 		begun = true;
 		float t = Math.Min(1, (elapsed - delay) / Number("time", 1));
