@@ -96,11 +96,13 @@ public static class Player {
 	// Start runs before a script's first Update, Invoke after its delay, LoadLevel at the frame's end.
 	public static void Frame() {
 		Time.time += Time.deltaTime;
-		foreach (var b in Scripts().Where(b => !b.started)) {
+		// Scripts added during this frame wait for the next.
+		var scripts = GameObject.all.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+		foreach (var b in scripts.Where(b => !b.started)) {
 			b.started = true;
 			b.Call("Start");
 		}
-		foreach (var b in Scripts().Where(b => b.started)) {
+		foreach (var b in scripts) {
 			if (b) b.Call("Update");
 		}
 		foreach (var i in MonoBehaviour.invokes.Where(i => i.time <= Time.time).ToList()) {
@@ -110,21 +112,18 @@ public static class Player {
 		if (Application.loading != null) Load(Application.loading);
 	}
 
-	static List<MonoBehaviour> Scripts() {
-		return GameObject.all.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-	}
-
 	static void Load(string name) {
 		Application.loading = null;
 		int level;
-		if (!screens.ContainsKey(name) && !(name.StartsWith("level") && int.TryParse(name.Substring(5), out level))) {
+		bool flight = name.StartsWith("level") && int.TryParse(name.Substring(5), out level);
+		if (!flight && !screens.ContainsKey(name)) {
 			Console.WriteLine("no scene " + name);
 			return;
 		}
 		foreach (var g in GameObject.all.Where(g => !g.kept).ToList()) UnityEngine.Object.Destroy(g);
 		scene = name;
 		Console.WriteLine("scene " + name);
-		if (!screens.ContainsKey(name)) {
+		if (flight) {
 			Flight();
 			return;
 		}
