@@ -17,11 +17,9 @@ public class adjustToScreen : MonoBehaviour {
 		transform.position=new Vector3(UIResolutionSet.newPosX(transform.position.x),transform.position.y,transform.position.z);
 		// ShouldScale wins over scalexy; with both set only x is scaled.
 		if(ShouldScale){
-			Vector3 postion=new Vector3 (UIResolutionSet.newScaleValue(transform.localScale.x),transform.localScale.y,transform.localScale.z);
-			transform.localScale =postion;
+			transform.localScale =new Vector3 (UIResolutionSet.newScaleValue(transform.localScale.x),transform.localScale.y,transform.localScale.z);
 		}else if(scalexy){
-			Vector3 postion=new Vector3 (UIResolutionSet.newScaleValue(transform.localScale.x),UIResolutionSet.newScaleValue(transform.localScale.y),transform.localScale.z);
-			transform.localScale =postion;
+			transform.localScale =new Vector3 (UIResolutionSet.newScaleValue(transform.localScale.x),UIResolutionSet.newScaleValue(transform.localScale.y),transform.localScale.z);
 		}
 	}
 
