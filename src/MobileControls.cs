@@ -66,11 +66,11 @@ public class MobileControls : MonoBehaviour {
 	/** 
 	* check for mouse hold
 	*/
-	private bool temp;
+	private bool dragStarted;
 	/** 
 	* Rigidbody of the root object
 	*/
-	private Rigidbody Parent;
+	private Rigidbody rootBody;
 	/** 
 	* Assing the custon y postion
 	*/
@@ -96,7 +96,7 @@ public class MobileControls : MonoBehaviour {
 	void Start () {
 
 		// get the Rigidbody of the root object.
-		Parent = transform.root.gameObject.GetComponent<Rigidbody>();
+		rootBody = transform.root.gameObject.GetComponent<Rigidbody>();
 
 		//find the UI elements and assign them to the variable referenece
 		//also resize the UI elemnt according size.
@@ -155,9 +155,9 @@ public class MobileControls : MonoBehaviour {
 		}
 		// reset the hold state when mouse button released.
 		if(Input.GetMouseButtonUp(0)){
-			// Clearing temp lets the next press on the handle start a new drag.
+			// Clearing dragStarted lets the next press on the handle start a new drag.
 			mouseHold = false;
-			temp = false;
+			dragStarted = false;
 		}
 		if(mouseHold){
 			// manipulate the customized value of acceleration bar relative to current mouse position
@@ -185,8 +185,8 @@ public class MobileControls : MonoBehaviour {
 
 
 		// Keyboard checks run every frame, whether or not a touch is held.
-		onMouseDown();  
-		onMouseUp();  
+		onKeyDown();  
+		onKeyUp();  
 
 	}
 
@@ -198,12 +198,12 @@ public class MobileControls : MonoBehaviour {
 	//control the motions as per the user input button .
 	//checks for every button.
 	private void MovementControl(Vector2 position){
-		// temp holds the drag start until release, so y_init is set once per press and not reset
+		// dragStarted stays set until release, so y_init is set once per press and not reset
 		// while the finger stays on the handle.
-		if(gearBox.GetScreenRect().Contains(position) && temp==false){
+		if(gearBox.GetScreenRect().Contains(position) && dragStarted==false){
 			mouseHold = true;
 			y_init = Input.mousePosition.y;
-			temp = true;
+			dragStarted = true;
 		}
 
 		// These checks run on every held frame and take no action on a match.
@@ -231,9 +231,9 @@ public class MobileControls : MonoBehaviour {
 
 
 	/// <summary>
-	/// OnMouseDown method checking the key presses of the control buttons
+	/// onKeyDown method checking the key presses of the control buttons
 	/// </summary>
-	private void onMouseDown(){
+	private void onKeyDown(){
 		// GetKeyDown is true only on the frame the key goes down.
 		if(Input.GetKeyDown(KeyCode.UpArrow)){
 
@@ -252,9 +252,9 @@ public class MobileControls : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// OnMouseUp method checking the key releases of the control buttons
+	/// onKeyUp method checking the key releases of the control buttons
 	/// </summary>
-	private void onMouseUp(){
+	private void onKeyUp(){
 		// GetKeyUp is true only on the frame the key is released.
 		if(Input.GetKeyUp(KeyCode.UpArrow)){
 		}
