@@ -7,7 +7,7 @@ public class selectedBikeData : MonoBehaviour {
 	public static selectedBikeData obj;
 	public TextMesh planeTxt;
 	// five planes in all, as Store unlocks them.
-	const int totalPlanes = 5;
+	public const int totalPlanes = 5;
 	int plane = 1;
 
 	void Start () {

@@ -51,13 +51,12 @@ public class Store : MonoBehaviour {
 	}
 	// unlock all planes purchasing status.
 	public void unlockAllPlanes(){
-		// Sets the plane count to 5, which appears to be the full set.
-		PlayerPrefs.SetInt(GameEnums.Totalflights,5);
+		PlayerPrefs.SetInt(GameEnums.Totalflights,selectedBikeData.totalPlanes);
 	}
 	// fly all planes and can overcome all levels.
 	public void unlockAllPlanesNLevels(){
 		// Sets the unlocked level count to 11, along with the same plane count.
 		PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs,11);
-		PlayerPrefs.SetInt(GameEnums.Totalflights,5);
+		PlayerPrefs.SetInt(GameEnums.Totalflights,selectedBikeData.totalPlanes);
 	}
 }
