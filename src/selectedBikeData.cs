@@ -6,7 +6,7 @@ using UnityEngine;
 public class selectedBikeData : MonoBehaviour {
 	public static selectedBikeData obj;
 	public TextMesh planeTxt;
-	// five planes in all, as Store unlocks them.
+	// five planes in all; Store's unlocks open every one of them.
 	public const int totalPlanes = 5;
 	int plane = 1;
 
